@@ -1,5 +1,18 @@
-internal static class Module1
+using System;
+using System.Runtime.InteropServices;
+
+internal static partial class Module1
 {
+    internal static byte[] bfe(TagLib.ByteVector data)
+    {
+        return data.Data;
+    }
+
+    internal static unsafe void cmi(void* ptr)
+    {
+        Marshal.FreeHGlobal((IntPtr)ptr);
+    }
+
     internal static string GetVorbisEncoderName(string vendor)
     {
         if (vendor.StartsWith("AO; aoTuV"))

@@ -256,7 +256,7 @@ namespace NTagLib
             this._description = description;
         }
 
-        internal unsafe Picture(TagLib.ByteVector* data, PictureFormat format)
+        internal Picture(TagLib.ByteVector data, PictureFormat format)
         {
             byte[] data2 = Module1.bfe(data);
             this._data = data2;
@@ -266,13 +266,13 @@ namespace NTagLib
             GC.KeepAlive(this);
         }
 
-        internal unsafe Picture(TagLib.ByteVector* data, PictureType type, TagLib.String* description)
+        internal Picture(TagLib.ByteVector data, PictureType type, string description)
         {
             byte[] data2 = Module1.bfe(data);
             this._data = data2;
             this._format = Picture.GetFormatFromData(data2);
             this._type = type;
-            this._description = new string(Module1.cln(description, false));
+            this._description = description;
             GC.KeepAlive(this);
         }
 
