@@ -89,7 +89,8 @@ namespace NTagLib
             using (TagLib.Mpeg4.File file = new TagLib.Mpeg4.File(this._fullPath))
             {
                 AppleTag tag = (AppleTag)file.GetTag(TagLib.TagTypes.Apple, true);
-                foreach (string name in TaglibTagger.GetITunesNames(tag).Where(name => !this._tags.ContainsKey(name.ToUpperInvariant())))
+                List<string> names = TaglibTagger.GetITunesNames(tag);
+                foreach (string name in names)
                 {
                     tag.SetDashBox(ITunesMean, name, null);
                 }
@@ -102,7 +103,7 @@ namespace NTagLib
                     string type;
                     if (!TaglibTagger._m4aItems.TryGetValue(pair.Key, out type))
                     {
-                        tag.SetDashBox(ITunesMean, pair.Key, string.Join("; ", pair.Value));
+                        tag.SetDashBox(ITunesMean, names.FirstOrDefault(name => name.ToUpperInvariant() == pair.Key) ?? pair.Key, string.Join("; ", pair.Value));
                     }
                     else if (type == "trkn")
                     {

@@ -83,6 +83,28 @@ namespace NTagLib.Tests
         }
 
         [Fact]
+        public void ITunesFreeFormValuesAreReplacedUnderTheirOwnName()
+        {
+            string path = TestFiles.Copy("test.m4a");
+            using (TagLib.File file = TagLib.File.Create(path))
+            {
+                TagLib.Mpeg4.AppleTag tag = (TagLib.Mpeg4.AppleTag)file.GetTag(TagLib.TagTypes.Apple);
+                tag.SetDashBox("com.apple.iTunes", "Artists", "A");
+                tag.First(box => box.BoxType == "----").AddChild(new TagLib.Mpeg4.AppleDataBox(TagLib.ByteVector.FromString("B", TagLib.StringType.UTF8), 1));
+                file.Save();
+            }
+            TaglibTagger tagger = new TaglibTagger(path);
+            tagger.ReplaceTag("ARTISTS", "C");
+
+            tagger.SaveTags();
+
+            using (TagLib.File file = TagLib.File.Create(path))
+            {
+                Assert.Equal(new[] { "C" }, ((TagLib.Mpeg4.AppleTag)file.GetTag(TagLib.TagTypes.Apple)).DataBoxes("com.apple.iTunes", "Artists").Select(box => box.Text));
+            }
+        }
+
+        [Fact]
         public void VorbisCommentNamesThatCannotBeWrittenAreReturned()
         {
             string path = TestFiles.Copy("test.ogg");
