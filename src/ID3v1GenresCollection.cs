@@ -1,7 +1,15 @@
+using System.Collections.Generic;
+using System.Reflection;
+
 namespace NTagLib
 {
-    public sealed partial class ID3v1GenresCollection
+    [DefaultMember("Item")]
+    public sealed class ID3v1GenresCollection : List<string>
     {
+        public ID3v1GenresCollection() : this(true)
+        {
+        }
+
         public ID3v1GenresCollection(bool sort) : base(TagLib.Genres.Audio)
         {
             if (sort)

@@ -7,8 +7,250 @@ using System.Text.RegularExpressions;
 
 namespace NTagLib
 {
+    [FileFormat("MP3 (MPEG-1/2 Audio Layer 3)", ".mp3"), FileFormat("WMA (Windows Media Audio)", ".wma"), FileFormat("AAC (Advanced Audio Coding) - ALAC (Apple Lossless Audio Codec)", ".m4a"), FileFormat("Ogg Vorbis", ".ogg"), FileFormat("FLAC (Free Lossless Audio Codec)", ".flac"), FileFormat("Opus", ".opus")]
     public partial class TaglibTagger
     {
+        // Fields
+        private string _fullPath;
+        private string _codec;
+        private string _codecVersion;
+        private byte _channels;
+        private TimeSpan _duration;
+        private int _bitrate;
+        private int _sampleRate;
+        private byte _bitsPerSample;
+        private Dictionary<string, List<string>> _tags;
+        private List<Picture> _pictures;
+        public TaglibTagger(string path)
+        {
+            this.ReadTags(path);
+        }
+        public string Source
+        {
+            get
+            {
+                return this._fullPath;
+            }
+        }
+        public string Codec
+        {
+            get
+            {
+                return this._codec;
+            }
+        }
+        public string CodecVersion
+        {
+            get
+            {
+                return this._codecVersion;
+            }
+        }
+        public byte Channels
+        {
+            get
+            {
+                return this._channels;
+            }
+        }
+        public TimeSpan Duration
+        {
+            get
+            {
+                return this._duration;
+            }
+        }
+        public int Bitrate
+        {
+            get
+            {
+                return this._bitrate;
+            }
+        }
+        public int SampleRate
+        {
+            get
+            {
+                return this._sampleRate;
+            }
+        }
+        public byte BitsPerSample
+        {
+            get
+            {
+                return this._bitsPerSample;
+            }
+        }
+        public Dictionary<string, List<string>> Tags
+        {
+            get
+            {
+                return this._tags;
+            }
+        }
+        public List<Picture> Pictures
+        {
+            get
+            {
+                return this._pictures;
+            }
+        }
+        public void ReloadTags()
+        {
+            this.ReadTags(this._fullPath);
+        }
+        public void ChangeSource(string newPath, bool reloadTags)
+        {
+            bool flag = !string.Equals(Path.GetExtension(this._fullPath), Path.GetExtension(newPath), StringComparison.OrdinalIgnoreCase);
+            if (flag)
+            {
+                throw new ArgumentException("Changing the extension of the source file is not allowed.", "newPath");
+            }
+            this._fullPath = newPath;
+            if (reloadTags)
+            {
+                this.ReadTags(newPath);
+            }
+        }
+        public List<string> SaveTags()
+        {
+            bool flag = !File.Exists(this._fullPath);
+            if (flag)
+            {
+                throw new FileNotFoundException(ResourceStrings.GetString("FileNotFound"), this._fullPath);
+            }
+            bool flag2 = (File.GetAttributes(this._fullPath) & FileAttributes.ReadOnly) != 0;
+            if (flag2)
+            {
+                File.SetAttributes(this._fullPath, FileAttributes.Normal);
+            }
+
+            string extension = Path.GetExtension(_fullPath);
+
+            if (string.Equals(extension, ".mp3", StringComparison.OrdinalIgnoreCase))
+            {
+                List<string> result = WriteMp3File();
+                GC.KeepAlive(this);
+                return result;
+            }
+            else if (string.Equals(extension, ".flac", StringComparison.OrdinalIgnoreCase))
+            {
+                List<string> result = WriteFlacFile();
+                GC.KeepAlive(this);
+                return result;
+            }
+            else if (string.Equals(extension, ".ogg", StringComparison.OrdinalIgnoreCase))
+            {
+                List<string> result = WriteOggFile();
+                GC.KeepAlive(this);
+                return result;
+            }
+            else if (string.Equals(extension, ".opus", StringComparison.OrdinalIgnoreCase))
+            {
+                List<string> result = WriteOpusFile();
+                GC.KeepAlive(this);
+                return result;
+            }
+            else if (string.Equals(extension, ".wma", StringComparison.OrdinalIgnoreCase))
+            {
+                List<string> result = WriteWmaFile();
+                GC.KeepAlive(this);
+                return result;
+            }
+            else if (string.Equals(extension, ".m4a", StringComparison.OrdinalIgnoreCase))
+            {
+                List<string> result = WriteM4aFile();
+                GC.KeepAlive(this);
+                return result;
+            }
+
+            throw new NotSupportedFileFormatException(ResourceStrings.GetString("FileFormatNotSupported"));
+        }
+
+        public bool RemoveTag(string tag)
+        {
+            bool result = this._tags.Remove(tag);
+            GC.KeepAlive(this);
+            return result;
+        }
+        public IEnumerable<string> GetTagValues(string tag)
+        {
+            List<string> result;
+            IEnumerable<string> empty;
+            if (_tags.TryGetValue(tag, out result))
+            {
+                GC.KeepAlive(this);
+                empty = result;
+            }
+            else
+            {
+                empty = Enumerable.Empty<string>();
+            }
+            GC.KeepAlive(this);
+            return empty;
+        }
+        public void ReplaceTag(string tag, string value)
+        {
+            this._tags.Remove(tag);
+            GC.KeepAlive(this);
+            AddTag(tag, value);
+        }
+        public void ReplaceTag(string tag, params string[] values)
+        {
+            this._tags.Remove(tag);
+            GC.KeepAlive(this);
+            AddTag(tag, values);
+        }
+        public void AddTag(string tag, string value)
+        {
+            List<string> result;
+            List<string> value2;
+            if (this._tags.TryGetValue(tag, out result))
+            {
+                bool flag = !result.Contains(value);
+                if (flag)
+                {
+                    result.Add(value);
+                }
+            }
+            else
+            {
+                value2 = new List<string>(1)
+                {
+                    value
+                };
+                this._tags.Add(tag, value2);
+            }
+            GC.KeepAlive(this);
+        }
+        public void AddTag(string tag, params string[] values)
+        {
+            List<string> result;
+            if (this._tags.TryGetValue(tag, out result))
+            {
+                int num = 0;
+                if (0 < values.Length)
+                {
+                    do
+                    {
+                        string item = values[num];
+                        bool flag = !result.Contains(item);
+                        if (flag)
+                        {
+                            result.Add(item);
+                        }
+                        num++;
+                    }
+                    while (num < values.Length);
+                }
+            }
+            else
+            {
+                this._tags.Add(tag, new List<string>(values.Distinct<string>()));
+            }
+            GC.KeepAlive(this);
+        }
+
         private void ReadTags(string path)
         {
             if (!File.Exists(path))

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace msclr.interop
+{
+    internal class UnicodeStringMarshaler : context_node_base, IDisposable
+    {
+        // Methods
+        public unsafe UnicodeStringMarshaler(char** _to_object, string _from_object)
+        {
+            IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
+            this._ip = intPtr;
+            *_to_object = (char*)this._ip.ToPointer();
+        }
+
+        private void Destroy()
+        {
+            cmn();
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                cmn();
+            }
+            else
+            {
+                cmn();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void cmn()
+        {
+            Marshal.FreeHGlobal(this._ip);
+        }
+
+        // Fields
+        private IntPtr _ip;
+    }
+}
