@@ -30,8 +30,7 @@ namespace NTagLib
 
         internal Picture(TagLib.ByteVector data, PictureFormat format)
         {
-            byte[] data2 = Module1.bfe(data);
-            this._data = data2;
+            this._data = data.Data;
             this._format = format;
             this._type = PictureType.FrontCover;
             this._description = null;
@@ -40,9 +39,8 @@ namespace NTagLib
 
         internal Picture(TagLib.ByteVector data, PictureType type, string description)
         {
-            byte[] data2 = Module1.bfe(data);
-            this._data = data2;
-            this._format = Picture.GetFormatFromData(data2);
+            this._data = data.Data;
+            this._format = Picture.GetFormatFromData(this._data);
             this._type = type;
             this._description = description;
             GC.KeepAlive(this);

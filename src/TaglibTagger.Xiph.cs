@@ -25,7 +25,7 @@ namespace NTagLib
             else
             {
                 this._codec = "Vorbis";
-                this._codecVersion = Module1.GetVorbisEncoderName(comment.VendorId);
+                this._codecVersion = GlobalFunctions.GetVorbisEncoderName(comment.VendorId);
             }
             this.ReadXiphComment(comment);
             this.ReadPictures(comment.Pictures);

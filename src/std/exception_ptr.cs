@@ -14,14 +14,14 @@ namespace std
         {
             if (A_0 != null)
             {
-                Module1.__ExceptionPtrCopy((void*)A_0, (void*)A_1);
+                GlobalFunctions.__ExceptionPtrCopy((void*)A_0, (void*)A_1);
             }
         }
 
         [SpecialName]
         public unsafe static void Destroy(exception_ptr* A_0)
         {
-            Module1.__ExceptionPtrDestroy((void*)A_0);
+            GlobalFunctions.__ExceptionPtrDestroy((void*)A_0);
         }
     }
 

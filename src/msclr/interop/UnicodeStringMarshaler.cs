@@ -15,18 +15,18 @@ namespace msclr.interop
 
         private void Destroy()
         {
-            cmn();
+            Marshal.FreeHGlobal(this._ip);
         }
 
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
-                cmn();
+                Marshal.FreeHGlobal(this._ip);
             }
             else
             {
-                cmn();
+                Marshal.FreeHGlobal(this._ip);
             }
         }
 
@@ -34,11 +34,6 @@ namespace msclr.interop
         {
             Dispose(true);
             GC.SuppressFinalize(this);
-        }
-
-        private void cmn()
-        {
-            Marshal.FreeHGlobal(this._ip);
         }
 
         // Fields

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace msclr.interop
 {
@@ -6,13 +7,13 @@ namespace msclr.interop
     {
         private unsafe void Destroy()
         {
-            Module1.cmi((void*)_ptr);
+            Marshal.FreeHGlobal((IntPtr)this._ptr);
             GC.KeepAlive(this);
         }
 
         private unsafe void Release()
         {
-            Module1.cmi((void*)_ptr);
+            Marshal.FreeHGlobal((IntPtr)this._ptr);
             GC.KeepAlive(this);
         }
 
@@ -20,7 +21,7 @@ namespace msclr.interop
         {
             if (disposing)
             {
-                Module1.cmi((void*)_ptr);
+                Marshal.FreeHGlobal((IntPtr)this._ptr);
                 GC.KeepAlive(this);
             }
             else

@@ -2,7 +2,7 @@
 // which exist only on Windows: it copies and clears the 16 bytes of a std::exception_ptr.
 using System;
 
-internal static partial class Module1
+internal static partial class GlobalFunctions
 {
     internal static unsafe void __ExceptionPtrCopy(void* destination, void* source)
     {

@@ -1,18 +1,5 @@
-using System;
-using System.Runtime.InteropServices;
-
-internal static partial class Module1
+internal static partial class GlobalFunctions
 {
-    internal static byte[] bfe(TagLib.ByteVector data)
-    {
-        return data.Data;
-    }
-
-    internal static unsafe void cmi(void* ptr)
-    {
-        Marshal.FreeHGlobal((IntPtr)ptr);
-    }
-
     internal static string GetVorbisEncoderName(string vendor)
     {
         if (vendor.StartsWith("AO; aoTuV"))
