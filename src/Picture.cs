@@ -12,12 +12,10 @@ namespace NTagLib
 
         public Picture(byte[] data, PictureType type, string description)
         {
-            PictureFormat format = Picture.GetFormatFromData(data);
             this._data = data;
-            this._format = format;
+            this._format = Picture.GetFormatFromData(data);
             this._type = type;
             this._description = description;
-            GC.KeepAlive(this);
         }
 
         public Picture(byte[] data, PictureFormat format, PictureType type, string description)
@@ -34,7 +32,6 @@ namespace NTagLib
             this._format = format;
             this._type = PictureType.FrontCover;
             this._description = null;
-            GC.KeepAlive(this);
         }
 
         internal Picture(TagLib.ByteVector data, PictureType type, string description)
@@ -43,7 +40,6 @@ namespace NTagLib
             this._format = Picture.GetFormatFromData(this._data);
             this._type = type;
             this._description = description;
-            GC.KeepAlive(this);
         }
 
         public byte[] Data
@@ -93,10 +89,7 @@ namespace NTagLib
         
         public string GetMimeType()
         {
-            PictureFormat format = this._format;
-            string mimeTypeFromFormat = Picture.GetMimeTypeFromFormat(format);
-            GC.KeepAlive(this);
-            return mimeTypeFromFormat;
+            return Picture.GetMimeTypeFromFormat(this._format);
         }
 
         public static string GetMimeTypeFromFormat(PictureFormat format)
@@ -117,24 +110,19 @@ namespace NTagLib
 
         public static PictureFormat GetFormatFromData(byte[] data)
         {
-            int num = data.Length;
-            bool flag = num > 3 && data[0] == 255 && data[1] == 216 && data[2] == 255;
-            if (flag)
+            if (data.Length > 3 && data[0] == 255 && data[1] == 216 && data[2] == 255)
             {
                 return PictureFormat.JPEG;
             }
-            bool flag2 = num > 8 && data[0] == 137 && data[1] == 80 && data[2] == 78 && data[3] == 71 && data[4] == 13 && data[5] == 10 && data[6] == 26 && data[7] == 10;
-            if (flag2)
+            if (data.Length > 8 && data[0] == 137 && data[1] == 80 && data[2] == 78 && data[3] == 71 && data[4] == 13 && data[5] == 10 && data[6] == 26 && data[7] == 10)
             {
                 return PictureFormat.PNG;
             }
-            bool flag3 = num > 4 && data[0] == 71 && data[1] == 73 && data[2] == 70 && data[3] == 56;
-            if (flag3)
+            if (data.Length > 4 && data[0] == 71 && data[1] == 73 && data[2] == 70 && data[3] == 56)
             {
                 return PictureFormat.GIF;
             }
-            bool flag4 = num > 2 && data[0] == 66 && data[1] == 77;
-            if (flag4)
+            if (data.Length > 2 && data[0] == 66 && data[1] == 77)
             {
                 return PictureFormat.BMP;
             }

@@ -101,8 +101,7 @@ namespace NTagLib
         }
         public void ChangeSource(string newPath, bool reloadTags)
         {
-            bool flag = !string.Equals(Path.GetExtension(this._fullPath), Path.GetExtension(newPath), StringComparison.OrdinalIgnoreCase);
-            if (flag)
+            if (!string.Equals(Path.GetExtension(this._fullPath), Path.GetExtension(newPath), StringComparison.OrdinalIgnoreCase))
             {
                 throw new ArgumentException("Changing the extension of the source file is not allowed.", "newPath");
             }
@@ -114,13 +113,11 @@ namespace NTagLib
         }
         public List<string> SaveTags()
         {
-            bool flag = !File.Exists(this._fullPath);
-            if (flag)
+            if (!File.Exists(this._fullPath))
             {
                 throw new FileNotFoundException(ResourceStrings.GetString("FileNotFound"), this._fullPath);
             }
-            bool flag2 = (File.GetAttributes(this._fullPath) & FileAttributes.ReadOnly) != 0;
-            if (flag2)
+            if ((File.GetAttributes(this._fullPath) & FileAttributes.ReadOnly) != 0)
             {
                 File.SetAttributes(this._fullPath, FileAttributes.Normal);
             }
@@ -129,39 +126,27 @@ namespace NTagLib
 
             if (string.Equals(extension, ".mp3", StringComparison.OrdinalIgnoreCase))
             {
-                List<string> result = WriteMp3File();
-                GC.KeepAlive(this);
-                return result;
+                return this.WriteMp3File();
             }
             else if (string.Equals(extension, ".flac", StringComparison.OrdinalIgnoreCase))
             {
-                List<string> result = WriteFlacFile();
-                GC.KeepAlive(this);
-                return result;
+                return this.WriteFlacFile();
             }
             else if (string.Equals(extension, ".ogg", StringComparison.OrdinalIgnoreCase))
             {
-                List<string> result = WriteOggFile();
-                GC.KeepAlive(this);
-                return result;
+                return this.WriteOggFile();
             }
             else if (string.Equals(extension, ".opus", StringComparison.OrdinalIgnoreCase))
             {
-                List<string> result = WriteOpusFile();
-                GC.KeepAlive(this);
-                return result;
+                return this.WriteOpusFile();
             }
             else if (string.Equals(extension, ".wma", StringComparison.OrdinalIgnoreCase))
             {
-                List<string> result = WriteWmaFile();
-                GC.KeepAlive(this);
-                return result;
+                return this.WriteWmaFile();
             }
             else if (string.Equals(extension, ".m4a", StringComparison.OrdinalIgnoreCase))
             {
-                List<string> result = WriteM4aFile();
-                GC.KeepAlive(this);
-                return result;
+                return this.WriteM4aFile();
             }
 
             throw new NotSupportedFileFormatException(ResourceStrings.GetString("FileFormatNotSupported"));
@@ -169,86 +154,59 @@ namespace NTagLib
 
         public bool RemoveTag(string tag)
         {
-            bool result = this._tags.Remove(tag);
-            GC.KeepAlive(this);
-            return result;
+            return this._tags.Remove(tag);
         }
         public IEnumerable<string> GetTagValues(string tag)
         {
             List<string> result;
-            IEnumerable<string> empty;
             if (_tags.TryGetValue(tag, out result))
             {
-                GC.KeepAlive(this);
-                empty = result;
+                return result;
             }
-            else
-            {
-                empty = Enumerable.Empty<string>();
-            }
-            GC.KeepAlive(this);
-            return empty;
+            return Enumerable.Empty<string>();
         }
         public void ReplaceTag(string tag, string value)
         {
             this._tags.Remove(tag);
-            GC.KeepAlive(this);
             AddTag(tag, value);
         }
         public void ReplaceTag(string tag, params string[] values)
         {
             this._tags.Remove(tag);
-            GC.KeepAlive(this);
             AddTag(tag, values);
         }
         public void AddTag(string tag, string value)
         {
             List<string> result;
-            List<string> value2;
             if (this._tags.TryGetValue(tag, out result))
             {
-                bool flag = !result.Contains(value);
-                if (flag)
+                if (!result.Contains(value))
                 {
                     result.Add(value);
                 }
             }
             else
             {
-                value2 = new List<string>(1)
-                {
-                    value
-                };
-                this._tags.Add(tag, value2);
+                this._tags.Add(tag, new List<string>(1) { value });
             }
-            GC.KeepAlive(this);
         }
         public void AddTag(string tag, params string[] values)
         {
             List<string> result;
             if (this._tags.TryGetValue(tag, out result))
             {
-                int num = 0;
-                if (0 < values.Length)
+                foreach (string item in values)
                 {
-                    do
+                    if (!result.Contains(item))
                     {
-                        string item = values[num];
-                        bool flag = !result.Contains(item);
-                        if (flag)
-                        {
-                            result.Add(item);
-                        }
-                        num++;
+                        result.Add(item);
                     }
-                    while (num < values.Length);
                 }
             }
             else
             {
                 this._tags.Add(tag, new List<string>(values.Distinct<string>()));
             }
-            GC.KeepAlive(this);
         }
 
         private void ReadTags(string path)

@@ -10,18 +10,18 @@ namespace std
         private long value;
 
         [SpecialName]
-        public unsafe static void CopyFrom(exception_ptr* A_0, exception_ptr* A_1)
+        public unsafe static void CopyFrom(exception_ptr* target, exception_ptr* source)
         {
-            if (A_0 != null)
+            if (target != null)
             {
-                GlobalFunctions.__ExceptionPtrCopy((void*)A_0, (void*)A_1);
+                GlobalFunctions.__ExceptionPtrCopy(target, source);
             }
         }
 
         [SpecialName]
-        public unsafe static void Destroy(exception_ptr* A_0)
+        public unsafe static void Destroy(exception_ptr* exceptionPtr)
         {
-            GlobalFunctions.__ExceptionPtrDestroy((void*)A_0);
+            GlobalFunctions.__ExceptionPtrDestroy(exceptionPtr);
         }
     }
 
@@ -29,7 +29,7 @@ namespace std
     internal struct NativeTrivialValue
     {
         [SpecialName]
-        public unsafe static void CopyTrivial(NativeTrivialValue* A_0, NativeTrivialValue* A_1)
+        public unsafe static void CopyTrivial(NativeTrivialValue* target, NativeTrivialValue* source)
         {
         }
     }

@@ -8,8 +8,7 @@ namespace msclr.interop
         // Methods
         public unsafe UnicodeStringMarshaler(char** _to_object, string _from_object)
         {
-            IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
-            this._ip = intPtr;
+            this._ip = Marshal.StringToHGlobalUni(_from_object);
             *_to_object = (char*)this._ip.ToPointer();
         }
 

@@ -8,13 +8,11 @@ namespace msclr.interop
         private unsafe void Destroy()
         {
             Marshal.FreeHGlobal((IntPtr)this._ptr);
-            GC.KeepAlive(this);
         }
 
         private unsafe void Release()
         {
             Marshal.FreeHGlobal((IntPtr)this._ptr);
-            GC.KeepAlive(this);
         }
 
         protected virtual unsafe void Dispose(bool disposing)
@@ -22,7 +20,6 @@ namespace msclr.interop
             if (disposing)
             {
                 Marshal.FreeHGlobal((IntPtr)this._ptr);
-                GC.KeepAlive(this);
             }
             else
             {
@@ -34,7 +31,6 @@ namespace msclr.interop
         {
             Dispose(true);
             GC.SuppressFinalize(this);
-            GC.KeepAlive(this);
         }
 
         // Fields
